@@ -1,0 +1,46 @@
+using DataHubCommon.Factories;
+using DataHubCommon.Model;
+using DataHubQueryLib.Interfaces;
+using DataHubQueryLib.Model;
+using System.Collections.Generic;
+
+namespace DataHubQueryLib.MaterialExtensions
+{
+    /// <summary>
+    /// Supplies frequency settings for the listed material number: one frequency, with frequency
+    /// text "0".
+    /// </summary>
+    public class CompactFerrousMetalDetectorExtensions : IMaterialExtension
+    {
+        public List<string> MaterialNumbers
+        {
+            get
+            {
+                return new List<string> { "28015474" };
+            }
+        }
+
+        public List<Characteristic> GetCharacteristics()
+        {
+            return new List<Characteristic>
+            {
+                new Characteristic()
+                {
+                    // Builds the same name as CharacteristicsID_NumberOfFrequencies by joining the
+                    // parts inline.
+                    Name = CharacteristicConstants.CharacteristicPrefix_Custom + CharacteristicConstants.CharacteristicSuffix_NumberOfFrequencies,
+                    Description = "Number of Frequencies",
+                    Value = "1",
+                    ValueDescription = "1"
+                },
+                new Characteristic()
+                {
+                    Name = CharacteristicConstants.CharacteristicPrefix_Custom + CharacteristicConstants.CharacteristicSuffix_FrequencyText,
+                    Description = "Frequency Text",
+                    Value = "0",
+                    ValueDescription = "0"
+                },
+            };
+        }
+    }
+}
