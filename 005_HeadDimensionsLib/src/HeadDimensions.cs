@@ -7,7 +7,8 @@ namespace HeadDimensionsLib
         R,
         RZ,
         RB,
-        RC
+        RC,
+        RZ_SSAS
     }
 
     /// <summary>

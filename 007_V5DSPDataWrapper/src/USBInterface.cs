@@ -741,7 +741,7 @@ namespace V5DSPDataWrapper
     {
       // Checks for the same file name the imports load. Callers can therefore detect a missing
       // library before the first import call throws DllNotFoundException.
-      return DSPInterface.DLLExists(DLLName);
+      return DLLExists(DLLName);
     }
 
     /// <summary>
