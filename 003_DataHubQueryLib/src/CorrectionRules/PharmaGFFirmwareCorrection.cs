@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DataHubCommon.Factories;
 using DataHubCommon.Model;
 using DataHubQueryLib.Interfaces;
 using DataHubQueryLib.Model;

@@ -1,4 +1,3 @@
-using DataHubCommon.Factories;
 using DataHubCommon.Model;
 using DataHubQueryLib.Interfaces;
 using DataHubQueryLib.Model;

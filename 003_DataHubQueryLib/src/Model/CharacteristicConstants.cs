@@ -1,4 +1,3 @@
-using DataHubCommon.Factories;
 using DataHubCommon.Model;
 
 namespace DataHubQueryLib.Model
