@@ -216,13 +216,13 @@ namespace V5DSPDataWrapper
         public abstract bool EEParameterRead( string groupname, string parametername, uint index, out uint   result, uint timeout, bool ignoreconvertors=false );
         public abstract bool EEParameterRead( string groupname, string parametername, uint index, out float  result, uint timeout, bool ignoreconvertors=false );
 
-        public bool EEParameterRead( string groupname, string parametername, out int    result, uint timeout, bool ignoreconvertors=false )
+        public bool EEParameterRead( string groupname, string parametername, out int    result, uint timeout=500, bool ignoreconvertors=false )
             { return EEParameterRead( groupname, parametername, 0, out result, timeout, ignoreconvertors ); }
-        public bool EEParameterRead( string groupname, string parametername, out uint   result, uint timeout, bool ignoreconvertors=false )
+        public bool EEParameterRead( string groupname, string parametername, out uint   result, uint timeout=500, bool ignoreconvertors=false )
             { return EEParameterRead( groupname, parametername, 0, out result, timeout, ignoreconvertors ); }
-        public bool EEParameterRead( string groupname, string parametername, out float  result, uint timeout, bool ignoreconvertors=false )
+        public bool EEParameterRead( string groupname, string parametername, out float  result, uint timeout=500, bool ignoreconvertors=false )
             { return EEParameterRead( groupname, parametername, 0, out result, timeout, ignoreconvertors ); }
-        public bool EEParameterRead( string groupname, string parametername, out double result, uint timeout, bool ignoreconvertors=false )
+        public bool EEParameterRead( string groupname, string parametername, out double result, uint timeout=500, bool ignoreconvertors=false )
             { return EEParameterRead( groupname, parametername, 0, out result, timeout, ignoreconvertors ); }
 
         /// <summary>
@@ -251,25 +251,25 @@ namespace V5DSPDataWrapper
         public abstract bool EEParameterWrite( string groupname, string parametername, uint index, uint   value, uint timeout, bool ignoreconvertors=false );
         public abstract bool EEParameterWrite( string groupname, string parametername, uint index, float  value, uint timeout, bool ignoreconvertors=false );
 
-        public bool EEParameterWrite( string groupname, string parametername, int    value, uint timeout, bool ignoreconvertors=false )
+        public bool EEParameterWrite( string groupname, string parametername, int    value, uint timeout=500, bool ignoreconvertors=false )
             { return EEParameterWrite( groupname, parametername, 0, value, timeout, ignoreconvertors ); }
-        public bool EEParameterWrite( string groupname, string parametername, uint   value, uint timeout, bool ignoreconvertors=false )
+        public bool EEParameterWrite( string groupname, string parametername, uint   value, uint timeout=500, bool ignoreconvertors=false )
             { return EEParameterWrite( groupname, parametername, 0, value, timeout, ignoreconvertors ); }
-        public bool EEParameterWrite( string groupname, string parametername, float  value, uint timeout, bool ignoreconvertors=false )
+        public bool EEParameterWrite( string groupname, string parametername, float  value, uint timeout=500, bool ignoreconvertors=false )
             { return EEParameterWrite( groupname, parametername, 0, value, timeout, ignoreconvertors ); }
         /// <summary>
         /// Double values are narrowed to float before writing, so precision beyond float is lost.
         /// </summary>
-        public bool EEParameterWrite( string groupname, string parametername, double value, uint timeout, bool ignoreconvertors=false )
+        public bool EEParameterWrite( string groupname, string parametername, double value, uint timeout=500, bool ignoreconvertors=false )
             { return EEParameterWrite( groupname, parametername, 0,(float)value, timeout, ignoreconvertors ); }
 
         public bool EEParameterWrite( string groupname, string parametername, uint index, double value, uint timeout, bool ignoreconvertors=false )
             { return EEParameterWrite( groupname, parametername, index, (float)value, timeout, ignoreconvertors ); }
 
-        public abstract bool EEParameterRead( string fullname, out int     result, uint timeout, bool ignoreconvertors=false );
-        public abstract bool EEParameterRead( string fullname, out uint    result, uint timeout, bool ignoreconvertors=false );
-        public abstract bool EEParameterRead( string fullname, out float   result, uint timeout, bool ignoreconvertors=false );
-        public bool          EEParameterRead( string fullname, out double  result, uint timeout, bool ignoreconvertors=false )
+        public abstract bool EEParameterRead( string fullname, out int     result, uint timeout=500, bool ignoreconvertors=false );
+        public abstract bool EEParameterRead( string fullname, out uint    result, uint timeout=500, bool ignoreconvertors=false );
+        public abstract bool EEParameterRead( string fullname, out float   result, uint timeout=500, bool ignoreconvertors=false );
+        public bool          EEParameterRead( string fullname, out double  result, uint timeout=500, bool ignoreconvertors=false )
         {
             float resultAsFloat;
             bool success = false;
@@ -318,10 +318,10 @@ namespace V5DSPDataWrapper
         public abstract bool EEParameterReadRaw  ( string fullname, out uint   result, uint timeout );
         public abstract bool EEParameterReadRaw  ( uint    address, out uint   result, uint timeout );
 
-        public abstract bool EEParameterWrite( string fullname, int     value, uint timeout, bool ignoreconvertors=false );
-        public abstract bool EEParameterWrite( string fullname, uint    value, uint timeout, bool ignoreconvertors=false );
-        public abstract bool EEParameterWrite( string fullname, float   value, uint timeout, bool ignoreconvertors=false );
-        public bool          EEParameterWrite( string fullname, double  value, uint timeout, bool ignoreconvertors=false )
+        public abstract bool EEParameterWrite( string fullname, int     value, uint timeout=500, bool ignoreconvertors=false );
+        public abstract bool EEParameterWrite( string fullname, uint    value, uint timeout=500, bool ignoreconvertors=false );
+        public abstract bool EEParameterWrite( string fullname, float   value, uint timeout=500, bool ignoreconvertors=false );
+        public bool          EEParameterWrite( string fullname, double  value, uint timeout=500, bool ignoreconvertors=false )
             { return EEParameterWrite( fullname, (float)value, timeout, ignoreconvertors ); }
 
         public abstract bool EEParameterWrite( uint    address, int    value, uint timeout, bool ignoreconvertors=false );
@@ -1023,7 +1023,7 @@ namespace V5DSPDataWrapper
         public abstract string GetBoardTunedHeadFrequenciesText();
         public abstract ulong GetBoardSerialNumberValue();
         public abstract string GetBoardSerialNumberText();
-        public abstract bool SetBoardSerialNumberText( string serialnumber, uint timeout );
+        public abstract bool SetBoardSerialNumberText( string serialnumber, uint timeout = 500 );
         public abstract uint  GetBoardDSPUniqueIDValue();
         public abstract string GetBoardDSPUniqueIDText();
         public abstract ulong GetBoardHCBBoardIdentifierValue();

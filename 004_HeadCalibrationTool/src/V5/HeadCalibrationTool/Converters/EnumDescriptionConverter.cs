@@ -38,9 +38,9 @@ namespace V5.HeadCalibrationTool.Converters
         }
         object IValueConverter.Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // An empty string gives null so a blank value shows nothing. Any other value must be
+            // An empty string or null gives null so a blank value shows nothing. Any other value must be
             // an Enum, or the cast below throws.
-            if (value.GetType().Equals(typeof(string)))
+            if (value is string)
             {
                 if (((string)value).Equals("")) { return null; }
             }

@@ -20,7 +20,7 @@ namespace V5.HeadCalibrationTool.ViewModels
     using global::HeadCalibrationTool.Messages;
     using global::HeadCalibrationTool.Views;
     using V5.Common.Helpers;
-    using V5.HeadCalibrationTool.Data.BindingEnums;
+    using static V5.HeadCalibrationTool.Data.BindingEnums;
     using BindingEnums = V5.HeadCalibrationTool.Data.BindingEnums;
     using V5DSPDataWrapper;
 
@@ -3026,28 +3026,28 @@ namespace V5.HeadCalibrationTool.ViewModels
                 return;
             }
 
-            ReferencePhaseCalculator.StateCode refphasestate = ReferencePhaseCalculator.StateCode.Idle;
+            ReferencePhaseCalculator.StateCode refphasestate = ReferencePhaseCalculator.StateCode.NotSetup;
             var refphase = new ReferencePhaseCalculator(this._dspUsbWrapper);
 
             if (refphase != null)
             {
                 var cr = refphase.Setup();
-                if (cr == ReferencePhaseCalculator.SetupResultCode.Ok)
+                if (cr == ReferencePhaseCalculator.SetupResultCode.Setup)
                 {
-                    refphasestate = ReferencePhaseCalculator.StateCode.Idle;
+                    refphasestate = ReferencePhaseCalculator.StateCode.NotSetup;
                 }
                 else
                 {
                     string msg = string.Empty;
-                    if (cr == ReferencePhaseCalculator.SetupResultCode.Error)
+                    if (cr == ReferencePhaseCalculator.SetupResultCode.FailedToStartReferencesCapture)
                     {
                         msg = "Setup Error: Failed To Start References Capture";
                     }
-                    else if (cr == ReferencePhaseCalculator.SetupResultCode.LinkDown)
+                    else if (cr == ReferencePhaseCalculator.SetupResultCode.LostCommunitcation)
                     {
                         msg = "Setup Error: Lost Communitcation";
                     }
-                    else if (cr == ReferencePhaseCalculator.SetupResultCode.Idle)
+                    else if (cr == ReferencePhaseCalculator.SetupResultCode.NotSetup)
                     {
                         msg = "Setup Error: Not Setup";
                     }
@@ -3069,14 +3069,14 @@ namespace V5.HeadCalibrationTool.ViewModels
 
             if (refphase != null)
             {
-                var result = ReferencePhaseCalculator.StateCode.Idle;
+                var result = ReferencePhaseCalculator.StateCode.NotSetup;
 
                 // The loop ends on cancel, on loss of the USB link, or once the Success state has
                 // been handled. This thread holds connectDspLock for the whole run, so the polling
                 // worker can neither read live values nor reconnect meanwhile.
                 while (!this._refPhaseCalculationCancelled
                     && this._dspUsbWrapper.IsCommsConnectionOpen()
-                    && refphasestate != ReferencePhaseCalculator.StateCode.Success)
+                    && refphasestate != ReferencePhaseCalculator.StateCode.Complete)
                 {
                     // On each pass the calculator state is read only after this call.
                     this._dspUsbWrapper.ProcessTapData(1);
@@ -3098,15 +3098,15 @@ namespace V5.HeadCalibrationTool.ViewModels
                             // itself registered for CalculateRefPhaseCancelledMessage and
                             // Messenger sends synchronously, so this also sets
                             // _refPhaseCalculationCancelled and ends the loop.
-                            case ReferencePhaseCalculator.StateCode.Idle:
+                            case ReferencePhaseCalculator.StateCode.NotSetup:
                                 Messenger.Default.Send(new CalculateRefPhaseCancelledMessage(false));
                                 break;
 
-                            case ReferencePhaseCalculator.StateCode.WaitingForSignalToSettle:
+                            case ReferencePhaseCalculator.StateCode.Settling:
                                 Messenger.Default.Send(new StatusMessage("Waiting for signal to settle...", null));
                                 break;
 
-                            case ReferencePhaseCalculator.StateCode.SetupComplete:
+                            case ReferencePhaseCalculator.StateCode.Waiting:
                                 statusMsg = "Ready to measure reference phase, pass stick...";
                                 hashMsg = null;
                                 // The mismatch warning appears at most once per run because the
@@ -3121,11 +3121,11 @@ namespace V5.HeadCalibrationTool.ViewModels
                                 Messenger.Default.Send(new StatusMessage(statusMsg, hashMsg));
                                 break;
 
-                            case ReferencePhaseCalculator.StateCode.BalanceCompleted:
+                            case ReferencePhaseCalculator.StateCode.Processing:
                                 Messenger.Default.Send(new StatusMessage("Signal detected, processing data...", null));
                                 break;
 
-                            case ReferencePhaseCalculator.StateCode.Success:
+                            case ReferencePhaseCalculator.StateCode.Complete:
                                 Messenger.Default.Send(new StatusMessage("Calibrate Reference Phase Completed Successfully", null));
 
                                 // Results are requested only after the Success state has been
@@ -3139,11 +3139,11 @@ namespace V5.HeadCalibrationTool.ViewModels
                                     // Only available channels are checked. A channel 1 error is
                                     // reported in preference to a channel 2 error, because the
                                     // channel 2 check runs only while errorMessage is still empty.
-                                    if (this.Channel1Available && resultsCodes[0] != ReferencePhaseCalculator.CalculationResultCode.Ok)
+                                    if (this.Channel1Available && resultsCodes[0] != ReferencePhaseCalculator.CalculationResultCode.Success)
                                     {
                                         errorMessage = this.GetReferencePhaseError(resultsCodes, 1);
                                     }
-                                    if (this.Channel2Available && resultsCodes[1] != ReferencePhaseCalculator.CalculationResultCode.Ok && string.IsNullOrEmpty(errorMessage))
+                                    if (this.Channel2Available && resultsCodes[1] != ReferencePhaseCalculator.CalculationResultCode.Success && string.IsNullOrEmpty(errorMessage))
                                     {
                                         errorMessage = this.GetReferencePhaseError(resultsCodes, 2);
                                     }
@@ -3569,23 +3569,23 @@ namespace V5.HeadCalibrationTool.ViewModels
             // Ok included, return an empty string, which the caller reads as no error.
             switch (results[channelNo - 1])
             {
-                case ReferencePhaseCalculator.CalculationResultCode.ReadError:
+                case ReferencePhaseCalculator.CalculationResultCode.FailedToReadReferencePhaseValue:
                     msg = string.Format("Failed To Read Reference Phase Value C{0}", channelNo);
                     break;
 
-                case ReferencePhaseCalculator.CalculationResultCode.WriteError:
+                case ReferencePhaseCalculator.CalculationResultCode.FailedToWriteReferencePhaseValue:
                     msg = string.Format("Failed To Write Reference Phase Value C{0}", channelNo);
                     break;
 
-                case ReferencePhaseCalculator.CalculationResultCode.QualityLow:
+                case ReferencePhaseCalculator.CalculationResultCode.PhaseQualityTooLow:
                     msg = string.Format("Reference Phase Quality Too Low C{0}", channelNo);
                     break;
 
-                case ReferencePhaseCalculator.CalculationResultCode.CalcError:
+                case ReferencePhaseCalculator.CalculationResultCode.UnableToCalculatePhase:
                     msg = string.Format("Unable To Calculate Reference Phase C{0}", channelNo);
                     break;
 
-                case ReferencePhaseCalculator.CalculationResultCode.ReceiverSaturated:
+                case ReferencePhaseCalculator.CalculationResultCode.FailedBecauseReceiverSaturated:
                     // This message carries no channel number.
                     msg = "Receiver Saturation Detected, Use Smaller Ferrite Sample";
                     break;
@@ -3948,7 +3948,7 @@ namespace V5.HeadCalibrationTool.ViewModels
 
                         var result = this._dspUsbWrapper.InitiateComms("Main");
 
-                        this._isConnected = (result == DSPInterface.InitiateCommsResult_t.InitiateCommsSuccess);
+                        this._isConnected = (result == DSPInterface.InitiateCommsResult_t.Success);
 
                         if (this._isConnected)
                         {
@@ -4190,31 +4190,31 @@ namespace V5.HeadCalibrationTool.ViewModels
             // failure share one text.
             string message = string.Empty;
 
-            if (dspCommResult == DSPInterface.InitiateCommsResult_t.InitiateCommsSuccess)
+            if (dspCommResult == DSPInterface.InitiateCommsResult_t.Success)
             {
                 message = "Connection was successful and board information read correctly";
             }
-            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.InitiateCommsDatabaseError)
+            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.DLLMissing)
             {
                 message = "Application Installation Issue - please re-install HCT";
             }
-            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.InitiateCommsConnectFailed)
+            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.CommsOpenFailed)
             {
                 message = "Connection failed - please disconnect then reconnect HCB";
             }
-            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.InitiateCommsVersionMismatch)
+            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.ParameterFileNotFound)
             {
                 message = "Application Installation Issue - please upgrade or re-install HCT";
             }
-            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.InitiateCommsBoardInfoFailed)
+            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.BoardInformationMissing)
             {
                 message = "Connection failed - please disconnect then reconnect HCB";
             }
-            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.InitiateCommsCommsError)
+            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.CommsClosed)
             {
                 message = "Communications failure - please try again";
             }
-            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.InitiateCommsFirmwareTooNew)
+            else if (dspCommResult == DSPInterface.InitiateCommsResult_t.NoCompatibleParameterDatabaseFound)
             {
                 message = "The HCB firmware is newer than HCT supports - please upgrade HCT";
             }

@@ -25,7 +25,7 @@ namespace V5.HeadCalibrationTool.ViewModels
         {
             // The provider must be set before any GetInstance call, because every property below
             // resolves through ServiceLocator.Current.
-            ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
+            ServiceLocator.SetLocatorProvider(() => new SimpleIocServiceLocator());
             // SimpleIoc keeps one default instance per registered type, so each property below
             // returns the same view model on every read.
             SimpleIoc.Default.Register<DSPInterface, USBInterface>();
