@@ -92,16 +92,16 @@ namespace Backend.Tests
             var headType = new EnumParameter(usb, "Head Parameters / Head Type");
 
             Assert.True(headType.Valid);
-            Assert.True(headType.NameToValue("RB", out int value));
+            Assert.True(headType.NameToValue("HEAD_RB", out int value));
             Assert.Equal(1, value);
-            Assert.True(headType.TextToIndex("Rectangular Z", out uint index));
+            Assert.True(headType.TextToIndex("RZ", out uint index));
             Assert.Equal(2u, index);
             Assert.True(headType.IndexToName(3, out string name));
-            Assert.Equal("RC", name);
+            Assert.Equal("HEAD_RC", name);
             Assert.True(headType.ValueToText(0, out string text));
-            Assert.Equal("Rectangular", text);
+            Assert.Equal("R", text);
 
-            Assert.False(headType.NameToValue("RX", out int unknown));
+            Assert.False(headType.NameToValue("HEAD_RX", out int unknown));
             Assert.Equal(0, unknown);
             Assert.False(new EnumParameter(usb, "Head Parameters / Aperture Depth").Valid);
         }
