@@ -171,8 +171,8 @@ EXPORT BOOL LoadEEParameterList(uint32_t client, const char *filename)
     return 1;
 }
 
-/* Debug stream */
-EXPORT void debug(const char *text) { fputs(text, stderr); }
+/* Debug stream: shown on the console only when EnableDebugOutputToConsole asks, which no job does */
+EXPORT void debug(const char *text) { (void)text; }
 EXPORT void a(uint32_t client) { (void)client; }
 EXPORT const char *GetInterfaceVersion(void) { return "stand-in 1.0"; }
 
