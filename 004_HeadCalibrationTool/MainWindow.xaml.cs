@@ -22,7 +22,7 @@ namespace HeadCalibrationTool
         {
             // Registered before InitializeComponent, because the main view model it creates may
             // already ask for the server selection window.
-            Messenger.Default.Register<NotificationMessage>(this, this.HandleNotification);
+            Messenger.Default.Register<NotificationMessage>(this, m => this.Dispatcher.Invoke(() => this.HandleNotification(m)));
             Messenger.Default.Register<ShowWindowMessage>(this, this.HandleShowWindowMessage);
             Messenger.Default.Register<SetFocusMesssage>(this, m => this.Dispatcher.BeginInvoke(new Action(() => this.ProductionOrderTextBox.Focus())));
             Messenger.Default.Register<ScrollerMessage>(this, m => this.Dispatcher.BeginInvoke(new Action(() => this.Scroller.ScrollToTop())));
