@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DataHubCommon.Model;
@@ -29,15 +30,26 @@ namespace HeadCalibrationTool.Services
                 return false;
             }
 
-            var dataHub = new DataHubQueryInterface(server.ServerName, server.DbName);
-            if (!dataHub.DoesProductionOrderNumberExist(productionOrderNumber))
+            try
             {
-                errorString = "Production Order " + productionOrderNumber + " does not exist";
+                var dataHub = new DataHubQueryInterface(server.ServerName, server.DbName);
+                if (!dataHub.DoesProductionOrderNumberExist(productionOrderNumber))
+                {
+                    errorString = "Production Order " + productionOrderNumber + " does not exist";
+                    return false;
+                }
+
+                this.characteristics = dataHub.GetProductionOrderCharacteristicsProcessed(productionOrderNumber);
+                this.details = dataHub.GetProductionOrderDetails(productionOrderNumber);
+            }
+            catch (Exception e)
+            {
+                // Server not reachable or a failed query. EF's own message only points at the
+                // inner exception, so the innermost one is given.
+                errorString = e.GetBaseException().Message;
                 return false;
             }
 
-            this.characteristics = dataHub.GetProductionOrderCharacteristicsProcessed(productionOrderNumber);
-            this.details = dataHub.GetProductionOrderDetails(productionOrderNumber);
             if (this.characteristics.Count == 0)
             {
                 errorString = "Production Order " + productionOrderNumber + " has no characteristics";
