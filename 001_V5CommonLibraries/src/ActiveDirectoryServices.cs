@@ -23,11 +23,12 @@ namespace V5.Common.Libraries
             // apart from a directory failure.
             try
             {
-                PrincipalContext pc = new PrincipalContext(ContextType.Domain, Environment.UserDomainName);
+                using PrincipalContext pc = new PrincipalContext(ContextType.Domain, Environment.UserDomainName);
                 if (pc != null)
                 {
-                    // Negotiate lets Windows pick Kerberos or NTLM for the bind.
-                    if (pc.ValidateCredentials(username, password, ContextOptions.Negotiate))
+                    // Negotiate lets Windows pick Kerberos or NTLM for the bind. An empty password is
+                    // refused before the bind, as a directory may take it as an unauthenticated bind.
+                    if (!string.IsNullOrEmpty(password) && pc.ValidateCredentials(username, password, ContextOptions.Negotiate))
                     {
                         isValidated = true;
                     }
@@ -53,9 +54,9 @@ namespace V5.Common.Libraries
             // fall back to the token check.
             try
             {
-                PrincipalContext pc = new PrincipalContext(ContextType.Domain, Environment.UserDomainName);
-                UserPrincipal user = UserPrincipal.FindByIdentity(pc, username);
-                GroupPrincipal group = GroupPrincipal.FindByIdentity(pc, groupname);
+                using PrincipalContext pc = new PrincipalContext(ContextType.Domain, Environment.UserDomainName);
+                using UserPrincipal user = UserPrincipal.FindByIdentity(pc, username);
+                using GroupPrincipal group = GroupPrincipal.FindByIdentity(pc, groupname);
                 // If either the user or the group is not found, the result is false.
                 if ((user != null) && (group != null))
                 {
