@@ -23,8 +23,10 @@ namespace V5.HeadCalibrationTool.Converters
             if (enumObj == null) { return string.Empty; }
 
             // Only the first attribute on the enum member is read, so a Description must be the
-            // first attribute declared on that member.
-            object[] objAttrs = enumObj.GetType().GetField(enumObj.ToString()).GetCustomAttributes(false);
+            // first attribute declared on that member. A value that matches no member has no field
+            // and is shown as its number.
+            System.Reflection.FieldInfo field = enumObj.GetType().GetField(enumObj.ToString());
+            object[] objAttrs = field == null ? new object[0] : field.GetCustomAttributes(false);
 
             if (objAttrs.Length == 0)
             {

@@ -2898,7 +2898,7 @@ namespace V5.HeadCalibrationTool.ViewModels
                     // The order number is cleared only after a successful lookup. A failed lookup
                     // keeps it in the box for correction.
                     this.ProductionOrderNumber = null;
-                    ShowErrorMessage("Production Details Successfully Written", "Production Details");
+                    ShowInfoMessage("Production Details Successfully Written", "Production Details");
                 }
                 else
                 {
@@ -3019,10 +3019,16 @@ namespace V5.HeadCalibrationTool.ViewModels
             }
 
             // The speed parameters are saved and forced to fixed values before the calculator is
-            // set up. A failure here returns before Setup is called.
+            // set up. A failure here puts back what was saved and returns before Setup is called.
             if (!this.StoreCurrentSpeedSettings())
             {
                 Messenger.Default.Send(new StatusMessage("Failed to Store Current Speed Settings", null));
+                if (this.speedParameterSaver != null)
+                {
+                    this.speedParameterSaver.Restore();
+                    this.speedParameterSaver = null;
+                }
+
                 return;
             }
 
@@ -3063,6 +3069,12 @@ namespace V5.HeadCalibrationTool.ViewModels
 
                     refphase.Delete();
                     refphase = null;
+                    if (this.speedParameterSaver != null)
+                    {
+                        this.speedParameterSaver.Restore();
+                        this.speedParameterSaver = null;
+                    }
+
                     return;
                 }
             }
