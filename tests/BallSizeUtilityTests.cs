@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using BallSizeQueryLib;
 using BallSizeQueryLib.Model;
@@ -28,6 +29,22 @@ namespace Backend.Tests
         {
             // Fe ball 1.5: boost 1.8 -> row 2.0, full 1.8 / 0.87 = 2.07 -> row 2.5.
             AssertSizes(BallSizeUtility.GetV3V4Info(Head("A", "V3", 300)).Single(), 2.4, 80, 1.9, 75);
+        }
+
+        [Fact]
+        public void TablesReadTheSameUnderACommaDecimalCulture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                BallSizeUtility.Initialise();
+                AssertSizes(BallSizeUtility.GetV3V4Info(Head("A", "V3", 300)).Single(), 2.4, 80, 1.9, 75);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

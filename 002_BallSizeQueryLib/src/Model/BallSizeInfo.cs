@@ -83,10 +83,8 @@ namespace BallSizeQueryLib.Model
         /// <summary>
         /// Returns a string in standard format to print to a report or log
         /// </summary>
-        public string ToString()
+        public override string ToString()
         {
-            // This hides object.ToString instead of overriding it, so string.Format or
-            // interpolation on the object does not use this text.
             return BallSizeText(this);
         }
 

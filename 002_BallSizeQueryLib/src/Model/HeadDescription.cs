@@ -188,8 +188,8 @@ namespace BallSizeQueryLib.Model
                         }
                     }
 
-                    // Only the first three frequencies are copied to the numbered properties; with
-                    // four or more, none are copied, and Frequency4 is never assigned.
+                    // Up to four frequencies are copied to the numbered properties; with five or
+                    // more, none are copied.
                     switch (Frequencies.Count())
                     {
                         case 1:
@@ -205,6 +205,13 @@ namespace BallSizeQueryLib.Model
                             Frequency1 = Frequencies[0];
                             Frequency2 = Frequencies[1];
                             Frequency3 = Frequencies[2];
+                            break;
+
+                        case 4:
+                            Frequency1 = Frequencies[0];
+                            Frequency2 = Frequencies[1];
+                            Frequency3 = Frequencies[2];
+                            Frequency4 = Frequencies[3];
                             break;
                     }
                 }

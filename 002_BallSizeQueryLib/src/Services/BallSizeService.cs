@@ -3,6 +3,7 @@ using BallSizeQueryLib.Interfaces;
 using BallSizeQueryLib.Model;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -37,9 +38,9 @@ namespace BallSizeQueryLib.Services
 			return document.Root.Elements("BallSize").Select(x => new EquivJPN3DTO
 			{
 				ID = Convert.ToInt32(x.Element("ID").Value),
-				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value) : (double?)null,
-				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value) : (double?)null,
-				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value) : (double?)null
+				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value, CultureInfo.InvariantCulture) : (double?)null
 			}).ToList();
 		}
 
@@ -56,9 +57,9 @@ namespace BallSizeQueryLib.Services
 			return document.Root.Elements("BallSize").Select(x => new EquivV12DTO
 			{
 				ID = Convert.ToInt32(x.Element("ID").Value),
-				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value) : (double?)null,
-				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value) : (double?)null,
-				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value) : (double?)null
+				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value, CultureInfo.InvariantCulture) : (double?)null
 			}).ToList();
 		}
 
@@ -74,9 +75,9 @@ namespace BallSizeQueryLib.Services
 			return document.Root.Elements("BallSize").Select(x => new EquivV12StainlessDTO
 			{
 				ID = Convert.ToInt32(x.Element("ID").Value),
-				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value) : (double?)null,
-				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value) : (double?)null,
-				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value) : (double?)null
+				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value, CultureInfo.InvariantCulture) : (double?)null
 			}).ToList();
 		}
 
@@ -92,9 +93,9 @@ namespace BallSizeQueryLib.Services
 			return document.Root.Elements("BallSize").Select(x => new EquivV3DTO
 			{
 				ID = Convert.ToInt32(x.Element("ID").Value),
-				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value) : (double?)null,
-				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value) : (double?)null,
-				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value) : (double?)null
+				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value, CultureInfo.InvariantCulture) : (double?)null
 			}).ToList();
 		}
 
@@ -110,9 +111,9 @@ namespace BallSizeQueryLib.Services
 			return document.Root.Elements("BallSize").Select(x => new EquivV3StainlessDTO
 			{
 				ID = Convert.ToInt32(x.Element("ID").Value),
-				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value) : (double?)null,
-				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value) : (double?)null,
-				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value) : (double?)null
+				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value, CultureInfo.InvariantCulture) : (double?)null
 			}).ToList();
 		}
 
@@ -128,9 +129,9 @@ namespace BallSizeQueryLib.Services
 			return document.Root.Elements("BallSize").Select(x => new EquivV4DTO
 			{
 				ID = Convert.ToInt32(x.Element("ID").Value),
-				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value) : (double?)null,
-				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value) : (double?)null,
-				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value) : (double?)null
+				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value, CultureInfo.InvariantCulture) : (double?)null
 			}).ToList();
 		}
 
@@ -146,9 +147,9 @@ namespace BallSizeQueryLib.Services
 			return document.Root.Elements("BallSize").Select(x => new EquivV45DTO
 			{
 				ID = Convert.ToInt32(x.Element("ID").Value),
-				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value) : (double?)null,
-				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value) : (double?)null,
-				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value) : (double?)null
+				BallSize = x.Element("BallSize") != null ? Convert.ToDouble(x.Element("BallSize").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Ball = x.Element("Ball") != null ? Convert.ToDouble(x.Element("Ball").Value, CultureInfo.InvariantCulture) : (double?)null,
+				Sensitivity = x.Element("Sensitivity") != null ? Convert.ToDouble(x.Element("Sensitivity").Value, CultureInfo.InvariantCulture) : (double?)null
 			}).ToList();
 		}
 
@@ -167,8 +168,8 @@ namespace BallSizeQueryLib.Services
 			ballSizes = document.Descendants("BallSize").Select(x => new BallSizeDTO
 			{
 				HeadCode = x.Element("HeadCode").Value,
-				FeBall = x.Element("FeBall") != null ? (double?)Convert.ToDouble(x.Element("FeBall").Value) : (double?)null,
-				SSBall = x.Element("SSBall") != null ? (double?)Convert.ToDouble(x.Element("SSBall").Value) : (double?)null
+				FeBall = x.Element("FeBall") != null ? (double?)Convert.ToDouble(x.Element("FeBall").Value, CultureInfo.InvariantCulture) : (double?)null,
+				SSBall = x.Element("SSBall") != null ? (double?)Convert.ToDouble(x.Element("SSBall").Value, CultureInfo.InvariantCulture) : (double?)null
 			}).ToList();
 			return ballSizes;
 		}
