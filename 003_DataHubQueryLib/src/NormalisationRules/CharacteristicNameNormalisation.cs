@@ -10,7 +10,7 @@ namespace DataHubQueryLib.NormalisationRules
 {
     /// <summary>
     /// Renames every non-custom characteristic to the product-independent prefix plus its last
-    /// underscore segment, for example "A_B_HEIGHT" becomes prefix + "_HEIGHT".
+    /// two underscore segments, for example "SU_TYPE_01" becomes prefix + "_TYPE_01".
     /// </summary>
     public class CharacteristicNameNormalisation : INormalisationRule
     {
@@ -22,8 +22,8 @@ namespace DataHubQueryLib.NormalisationRules
                 if (!originalName.ToUpper().StartsWith(CharacteristicConstants.CharacteristicPrefix_Custom + "_"))
                 {
                     int count = originalName.Where(x1 => x1 == '_').Count();
-                    // A name with no underscore gives count 0, so the index is -1 and Substring
-                    // throws.
+                    // A name with one underscore or none gives index 0, so the whole name follows
+                    // the prefix.
                     var index = NthIndexOf(originalName, '_', count - 1);
                     var suffix = originalName.Substring(index);
                     x.Name = CharacteristicConstants.CharacteristicPrefix_ProductIndependent +  suffix;

@@ -63,9 +63,8 @@ namespace DataHubQueryLib.NormalisationRules
 
                         int freqs = 0;
 
-                        // Throws if no "_VERS_" entry exists, since vChar is used without a null
-                        // check.
-                        if (vChar.Value.ToUpper().StartsWith("M") && freqText.Value.ToUpper().Contains("DSF"))
+                        // Without a "_VERS_" entry the frequency is not taken as DSF.
+                        if (vChar != null && vChar.Value.ToUpper().StartsWith("M") && freqText.Value.ToUpper().Contains("DSF"))
                         {
                             // Throws if no "_BASE_" entry exists. An unrecognised base value maps
                             // to Unknown.

@@ -31,11 +31,12 @@ namespace DataHubQueryLib.PostProcessingRules
 
             // ToUpper inside the query runs on the database side, so matching ignores case. A null
             // short text fails every Contains test, so no null text reaches the loops below. The
-            // filter drops IPAC and BROCHURE text, leaving those rows to their own groups.
+            // filter drops IPAC (either spelling) and BROCHURE text, leaving those rows to their
+            // own groups.
             var materialsAndRelatedBOMItems = db.RALREVAN_T_BomItems.Join(db.RALREVAN_T_Material, p => p.BOIT_MaterialNumber, d => d.MAT_Number, (bomitems, mat) => new { bomitems, mat })
                                                          .Where(t => t.bomitems.BOIT_BOHE_OrderNumber == poNumber
                                                              && (t.mat.MAT_ShortTextEN.ToUpper().Contains("MANUAL") || t.mat.MAT_ShortTextEN.ToUpper().Contains("ADDENDUM"))
-                                                             && (!t.mat.MAT_ShortTextEN.ToUpper().Contains("IPAC"))
+                                                             && (!t.mat.MAT_ShortTextEN.ToUpper().Contains("IPAC") && !t.mat.MAT_ShortTextEN.ToUpper().Contains("I PAC"))
                                                              && (!t.mat.MAT_ShortTextEN.ToUpper().Contains("BROCHURE")));
 
             // There is no OrderBy, so item numbering follows the order the database returns rows
