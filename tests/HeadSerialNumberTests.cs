@@ -24,6 +24,9 @@ namespace Backend.Tests
             Assert.Equal(new[] { 0 }, FailingPositions("Z107000123"));
             Assert.Equal(new[] { 2, 3 }, FailingPositions("A154000123"));
             Assert.Equal(new[] { 4, 5, 6, 7, 8, 9 }, FailingPositions("A107000000"));
+            // Blanks and signs are not digits.
+            Assert.Equal(new[] { 2, 3 }, FailingPositions("A1+7000123"));
+            Assert.Equal(new[] { 4, 5, 6, 7, 8, 9 }, FailingPositions("A107 00123"));
         }
 
         private static int[] FailingPositions(string serialNumber)

@@ -1,6 +1,7 @@
 using System.Text.RegularExpressions;
 using System.Linq;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace V5.Common.Helpers
 {
@@ -61,7 +62,7 @@ namespace V5.Common.Helpers
 
                 if (!isWeekCharacter1Alpha || !isWeekCharacter2Alpha)
                 {
-                    if (int.TryParse(serialNumHalves[2].ToString() + serialNumHalves[3].ToString(), out int week))
+                    if (int.TryParse(serialNumHalves[2].ToString() + serialNumHalves[3].ToString(), NumberStyles.None, CultureInfo.InvariantCulture, out int week))
                     {
                         // Week must be 01-53, for example "07" passes and "54" or "00" fails both
                         // week positions.
@@ -80,9 +81,9 @@ namespace V5.Common.Helpers
                     }
                 }
 
-                // Characters after the tenth are ignored; the sequence must parse to 1-999999, so
-                // "000000" fails.
-                if (int.TryParse(serialNumber.Substring(4, 6), out int value))
+                // Characters after the tenth are ignored; the sequence must be six digits giving
+                // 1-999999, so "000000" fails.
+                if (int.TryParse(serialNumber.Substring(4, 6), NumberStyles.None, CultureInfo.InvariantCulture, out int value))
                 {
                     if(value < 1 || value > 999999)
                     {
