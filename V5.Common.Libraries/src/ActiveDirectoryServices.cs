@@ -16,7 +16,6 @@ namespace V5.Common.Libraries
         /// <returns>True if user and pasword are correct</returns>
         public static bool ValidateUsernameAndPassword(string username, string password)
         {
-            // code
             bool isValidated = false;
             // Any failure, such as an unreachable domain or a lookup error, is passed to Debug and
             // the method returns false. A false result therefore does not tell wrong credentials
@@ -38,7 +37,6 @@ namespace V5.Common.Libraries
             {
                 RaiseDebugEvent(e);
             }
-            //// code
             return isValidated;
         }
 
@@ -48,7 +46,6 @@ namespace V5.Common.Libraries
         /// <returns>True if user is member of the group. False otherwise</returns>
         public static bool IsUserMemberOfGroup(string username, string groupname)
         {
-            // code
             bool isUserMemberOfGroup = false;
             // Any lookup failure is logged and gives false, which lets IsCurrentUserMemberOfGroup
             // fall back to the token check.
@@ -70,7 +67,6 @@ namespace V5.Common.Libraries
             {
                 RaiseDebugEvent(e);
             }
-            //// code
             return isUserMemberOfGroup;
         }
 
@@ -78,9 +74,7 @@ namespace V5.Common.Libraries
         /// <returns>Username of the current user</returns>
         public static string GetCurrentUsername()
         {
-            // code
             return WindowsIdentity.GetCurrent().Name;
-            //// code
         }
 
         /// <summary>Check if current windows user is member of the specified group</summary>
@@ -88,7 +82,6 @@ namespace V5.Common.Libraries
         /// <returns>True if current username is member of the group</returns>
         public static bool IsCurrentUserMemberOfGroup(string groupName)
         {
-            // code
             bool isCurrentUserMemberOfGroup = IsUserMemberOfGroup(GetCurrentUsername(), groupName);
             if (!isCurrentUserMemberOfGroup)
             {
@@ -97,7 +90,6 @@ namespace V5.Common.Libraries
                 // controller.
                 isCurrentUserMemberOfGroup = IsUserMemberOfGroupOffline(groupName);
             }
-            //// code
             return isCurrentUserMemberOfGroup;
         }
 
@@ -106,7 +98,6 @@ namespace V5.Common.Libraries
         /// <returns>True if user is member of the specified group. False otherwise</returns>
         private static bool IsUserMemberOfGroupOffline(string groupName)
         {
-            // code
             bool isUserMember = true;
             // isUserMember starts true, and only a pass through this block with no exception keeps
             // it true.
@@ -133,7 +124,6 @@ namespace V5.Common.Libraries
             {
                 isUserMember = false;
             }
-            //// code
             return isUserMember;
         }
 
