@@ -106,14 +106,11 @@ namespace V5.Common.Libraries
                 WindowsIdentity currentUser = WindowsIdentity.GetCurrent();
                 // An unknown group name makes Translate throw. The catch below turns that into
                 // false.
-                SecurityIdentifier ident = (SecurityIdentifier)new NTAccount(groupName).Translate(typeof(SecurityIdentifier));
-                byte[] binaryForm = new byte[ident.BinaryLength];
-                ident.GetBinaryForm(binaryForm, 0);
-                SecurityIdentifier roleAdmSid = new SecurityIdentifier(binaryForm, 0);
+                SecurityIdentifier groupSid = (SecurityIdentifier)new NTAccount(groupName).Translate(typeof(SecurityIdentifier));
                 // Token groups are fixed at logon, so a membership change made since then is not
                 // seen here until the user logs on again.
-                bool isAdministrator = currentUser.Groups.Contains(roleAdmSid);
-                if (!isAdministrator)
+                bool isGroupMember = currentUser.Groups.Contains(groupSid);
+                if (!isGroupMember)
                 {
                     // Throwing sends control to the catch, so a missing group and any other
                     // failure both end as false.
