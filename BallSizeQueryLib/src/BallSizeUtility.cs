@@ -118,12 +118,12 @@ namespace BallSizeQueryLib
         return new BallSizeInfo(frequency, "No frequency value");
       }    
 
-      //get the full ball size, taking any adjustments for head types and version (pointed tips, 
+      //get the base ball size, taking any adjustments for head types and version (pointed tips, 
       //tapered heads) into account
-      double ballSize1 = GetAverageBallSize(aHead, frequency);
+      double baseBallSize = GetAverageBallSize(aHead, frequency);
 
    	  //uninitalized values/device scales
-      if (ballSize1.CompareTo(0) == 0)
+      if (baseBallSize.CompareTo(0) == 0)
       {
         return new BallSizeInfo(frequency, "No data available for this head specification");
       }
@@ -131,19 +131,19 @@ namespace BallSizeQueryLib
       //head-type based upward ball size correction
       if (aHead.HeadTypeCode == "H")			      //pharma
       {
-        boostBallSize = ballSize1 * 1.03;
+        boostBallSize = baseBallSize * 1.03;
       }
       else if (aHead.HeadTypeCode == "A" && aHead.HeadVersionCode == "T")	//textile versions
       {
-        boostBallSize = ballSize1 * 1.12;
+        boostBallSize = baseBallSize * 1.12;
       }
       else if (aHead.HeadTypeCode == "C") 	  //clean in place
       {
-        boostBallSize = ballSize1 * 1.1;
+        boostBallSize = baseBallSize * 1.1;
       }
       else
       {
-        boostBallSize = ballSize1 * 1.2;
+        boostBallSize = baseBallSize * 1.2;
       }
 
       // Caps the tapered F boost at 1.2. For example, a base of 1.1 times 1.2 gives 1.32, which
@@ -164,17 +164,17 @@ namespace BallSizeQueryLib
           case 100:
           case 600:
 
-            fullBallSize = ballSize1 * 1.3 * 1.075;
+            fullBallSize = baseBallSize * 1.3 * 1.075;
             break;
           case 300:
           case 400:
 
-            fullBallSize = ballSize1 * 1.2 * 1.075;
+            fullBallSize = baseBallSize * 1.2 * 1.075;
             break;
           case 200:
           case 800:
 
-            fullBallSize = ballSize1 * 1.5 * 1.075;
+            fullBallSize = baseBallSize * 1.5 * 1.075;
             break;
           default:
             // Any other frequency gives -1, which the check below turns into a warning.
@@ -438,8 +438,8 @@ namespace BallSizeQueryLib
       string headCode;
       string headType = aHead.HeadTypeCode;
       int frequency = aFrequency.Value;
-      int aperatureWidth = aHead.ApertureWidth;
-      int aperatureHeight = aHead.ApertureHeight;
+      int apertureWidth = aHead.ApertureWidth;
+      int apertureHeight = aHead.ApertureHeight;
 
       if (aHead.HeadTypeCode == "B" && aHead.ApertureWidth > 0 //Vari-cone
           || (aHead.HeadTypeCode == "D" && aHead.ApertureWidth > 0)   //Single slot
@@ -479,39 +479,39 @@ namespace BallSizeQueryLib
       {
         if (aHead.ApertureHeight < 100)
         {
-          aperatureHeight = aHead.ApertureHeight;
+          apertureHeight = aHead.ApertureHeight;
         }
         else if (aHead.ApertureHeight < (headType == "A" ? 301 : 351))
         {
-          aperatureHeight = aHead.ApertureHeight - (aHead.ApertureHeight % 25);
+          apertureHeight = aHead.ApertureHeight - (aHead.ApertureHeight % 25);
         }
         else
         {
-          aperatureHeight = aHead.ApertureHeight - (aHead.ApertureHeight % 50);
+          apertureHeight = aHead.ApertureHeight - (aHead.ApertureHeight % 50);
         }
 
         if (aHead.ApertureWidth < 100)
         {
-          aperatureWidth = aHead.ApertureWidth;
+          apertureWidth = aHead.ApertureWidth;
         }
         else if (aHead.ApertureWidth < 426)
         {
-          aperatureWidth = aHead.ApertureWidth - (aHead.ApertureWidth % 25);
+          apertureWidth = aHead.ApertureWidth - (aHead.ApertureWidth % 25);
         }
         else if (aHead.ApertureWidth < 901)
         {
-          aperatureWidth = aHead.ApertureWidth - (aHead.ApertureWidth % 50);
+          apertureWidth = aHead.ApertureWidth - (aHead.ApertureWidth % 50);
         }
         else
         {
-          aperatureWidth = aHead.ApertureWidth - (aHead.ApertureWidth % 100);
+          apertureWidth = aHead.ApertureWidth - (aHead.ApertureWidth % 100);
         }
       }
 
       // Each part is zero-padded to four digits. For example, type A at 100 with width 300 and
       // height 150 gives "A010003000150".
-      string aperatureWidthString = aperatureWidth.ToString().PadLeft(4, '0');
-      string apertureHeightString = aperatureHeight.ToString().PadLeft(4, '0');
+      string apertureWidthString = apertureWidth.ToString().PadLeft(4, '0');
+      string apertureHeightString = apertureHeight.ToString().PadLeft(4, '0');
       string frequencyString = frequency.ToString().PadLeft(4, '0');
 
       // Tall apertures swap the order to height then width. The test uses the raw sizes, not the
@@ -519,11 +519,11 @@ namespace BallSizeQueryLib
       if (aHead.ApertureHeight > 600 && aHead.ApertureHeight > aHead.ApertureWidth
           || (aHead.HeadTypeCode == "F") && aHead.ApertureWidth > 0 && aHead.ApertureWidth < aHead.ApertureHeight) //2D clean-in-place
       {
-        headCode = headType + frequencyString + apertureHeightString + aperatureWidthString;
+        headCode = headType + frequencyString + apertureHeightString + apertureWidthString;
       }
       else
       {
-        headCode = headType + frequencyString + aperatureWidthString + apertureHeightString;
+        headCode = headType + frequencyString + apertureWidthString + apertureHeightString;
       }
 
       return headCode;

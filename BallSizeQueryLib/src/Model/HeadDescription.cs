@@ -106,8 +106,8 @@ namespace BallSizeQueryLib.Model
                     // After cleaning, only the leading run of digits is kept, so "24x" gives 24; a
                     // value with no leading digit leaves an empty first element and int.Parse
                     // throws.
-                    var justInches = Regex.Split(width_01.Value, @"\D+");
-                    ApertureWidth = int.Parse(justInches[0]);
+                    var justDigits = Regex.Split(width_01.Value, @"\D+");
+                    ApertureWidth = int.Parse(justDigits[0]);
                 }
 
                 // A width of 999 is treated as a placeholder, and the WIDNS characteristic
@@ -119,8 +119,8 @@ namespace BallSizeQueryLib.Model
                     {
                         widns_01.Value = Regex.Replace(widns_01.Value, ",", ""); // Ex. 2,432
                         CleanApertureMeasurement(widns_01);
-                        var justInches = Regex.Split(widns_01.Value, @"\D+");
-                        ApertureWidth = int.Parse(justInches[0]);
+                        var justDigits = Regex.Split(widns_01.Value, @"\D+");
+                        ApertureWidth = int.Parse(justDigits[0]);
                     }
                 }
 
@@ -131,8 +131,8 @@ namespace BallSizeQueryLib.Model
                 {
                     diam_01.Value = Regex.Replace(diam_01.Value, ",", ""); // Ex. 2,432
                     CleanApertureMeasurement(diam_01);
-                    var justInches = Regex.Split(diam_01.Value, @"\D+");
-                    ApertureHeight = int.Parse(justInches[0]);
+                    var justDigits = Regex.Split(diam_01.Value, @"\D+");
+                    ApertureHeight = int.Parse(justDigits[0]);
                 }
 
                 var height_01 = Chars.FirstOrDefault(c => c.Name.EndsWith("HEIGHT_01"));
@@ -140,8 +140,8 @@ namespace BallSizeQueryLib.Model
                 {
                     height_01.Value = Regex.Replace(height_01.Value, ",", ""); // Ex. 2,432
                     CleanApertureMeasurement(height_01);
-                    var justInches = Regex.Split(height_01.Value, @"\D+");
-                    ApertureHeight = int.Parse(justInches[0]);
+                    var justDigits = Regex.Split(height_01.Value, @"\D+");
+                    ApertureHeight = int.Parse(justDigits[0]);
                 }
 
                 // As with width, a height of 999 falls back to HIGHNS.
@@ -152,8 +152,8 @@ namespace BallSizeQueryLib.Model
                     {
                         highns_01.Value = Regex.Replace(highns_01.Value, ",", ""); // Ex. 2,432
                         CleanApertureMeasurement(highns_01);
-                        var justInches = Regex.Split(highns_01.Value, @"\D+");
-                        ApertureHeight = int.Parse(justInches[0]);
+                        var justDigits = Regex.Split(highns_01.Value, @"\D+");
+                        ApertureHeight = int.Parse(justDigits[0]);
                     }
                 }
 
