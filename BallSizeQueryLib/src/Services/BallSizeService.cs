@@ -155,7 +155,6 @@ namespace BallSizeQueryLib.Services
 
 		public List<BallSizeDTO> GetBallSizes()
 		{
-			List<BallSizeDTO> ballSizes;
 			XDocument document;
 			using (Stream resource = Assembly.GetExecutingAssembly().GetManifestResourceStream("BallSizeQueryLib.Resources.Ball_Size.xml"))
 			{
@@ -165,13 +164,12 @@ namespace BallSizeQueryLib.Services
 			// Descendants matches BallSize elements at any depth, unlike the equivalence tables,
 			// which read only the root's children. HeadCode is required; a missing FeBall or
 			// SSBall becomes null, for heads with only one metal listed.
-			ballSizes = document.Descendants("BallSize").Select(x => new BallSizeDTO
+			return document.Descendants("BallSize").Select(x => new BallSizeDTO
 			{
 				HeadCode = x.Element("HeadCode").Value,
-				FeBall = x.Element("FeBall") != null ? (double?)Convert.ToDouble(x.Element("FeBall").Value, CultureInfo.InvariantCulture) : (double?)null,
-				SSBall = x.Element("SSBall") != null ? (double?)Convert.ToDouble(x.Element("SSBall").Value, CultureInfo.InvariantCulture) : (double?)null
+				FeBall = x.Element("FeBall") != null ? Convert.ToDouble(x.Element("FeBall").Value, CultureInfo.InvariantCulture) : (double?)null,
+				SSBall = x.Element("SSBall") != null ? Convert.ToDouble(x.Element("SSBall").Value, CultureInfo.InvariantCulture) : (double?)null
 			}).ToList();
-			return ballSizes;
 		}
     }
 }
