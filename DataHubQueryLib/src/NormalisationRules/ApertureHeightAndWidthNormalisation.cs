@@ -29,24 +29,22 @@ namespace DataHubQueryLib.NormalisationRules
         }
 
         /// <summary>
-        /// The first variable holds the standard characteristic and the second the non-standard
-        /// one, whatever their names say; nothing changes unless a "_&lt;standard&gt;_01" entry
-        /// exists.
+        /// Nothing changes unless a "_&lt;standard&gt;_01" entry exists.
         /// </summary>
         private static void CorrectNonStandardDimensions(List<Characteristic> chars, string standard, string nonStandard)
         {
-            var nonStandardCharacteristic = chars.Where(x => x.Name.ToUpper().Contains("_" + standard + "_01")).FirstOrDefault();
-            if (nonStandardCharacteristic != null)
+            var standardCharacteristic = chars.Where(x => x.Name.ToUpper().Contains("_" + standard + "_01")).FirstOrDefault();
+            if (standardCharacteristic != null)
             {
                 // A value containing "999" marks a non-standard size, so the value is copied from
                 // the matching non-standard entry.
-                if (nonStandardCharacteristic.Value.ToUpper().Contains(nonStandardValue))
+                if (standardCharacteristic.Value.ToUpper().Contains(nonStandardValue))
                 {
-                    var standardCharacteristic = chars.Where(x => x.Name.ToUpper().Contains("_" + nonStandard + "_01")).FirstOrDefault();
-                    if (standardCharacteristic != null)
+                    var nonStandardCharacteristic = chars.Where(x => x.Name.ToUpper().Contains("_" + nonStandard + "_01")).FirstOrDefault();
+                    if (nonStandardCharacteristic != null)
                     {
-                        nonStandardCharacteristic.Value = standardCharacteristic.Value;
-                        nonStandardCharacteristic.ValueDescription = standardCharacteristic.ValueDescription;
+                        standardCharacteristic.Value = nonStandardCharacteristic.Value;
+                        standardCharacteristic.ValueDescription = nonStandardCharacteristic.ValueDescription;
                     }
                 }
 
