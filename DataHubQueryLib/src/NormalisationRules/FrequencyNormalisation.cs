@@ -12,7 +12,6 @@ namespace DataHubQueryLib.NormalisationRules
     {
         public void Execute(List<Characteristic> chars, string poNumber)
         {
-            bool frqGenerated = false;
             // Frequency text is only generated when none exists yet, so running the rule twice
             // leaves the list unchanged after the first pass.
             List<Characteristic> freqTxtChars = chars.Where(x => x.Name.ToUpper().Equals(CharacteristicConstants.CharacteristicsID_FrequencyText)).ToList();
@@ -130,7 +129,6 @@ namespace DataHubQueryLib.NormalisationRules
                         int idx = chars.IndexOf(c);
                         chars.Insert(idx++, freqText);
                         chars.Insert(idx, freqs_chr);
-                        frqGenerated = true;
 
                         foreach (Characteristic dch in freqChars)
                         {
