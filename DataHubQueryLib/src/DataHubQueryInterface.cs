@@ -264,7 +264,7 @@ namespace DataHubQueryLib
         /// Uppercases each name before comparing it with the constant, so the constants must be
         /// uppercase to match.
         /// </summary>
-        private void CheckForRequiredCharacteristics(List<Characteristic> chars, string p)
+        private void CheckForRequiredCharacteristics(List<Characteristic> chars, string poNumber)
         {
             foreach (var charName in mandatoryCharacteristicNames)
             {

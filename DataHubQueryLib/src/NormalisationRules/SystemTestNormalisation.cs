@@ -73,7 +73,7 @@ namespace DataHubQueryLib.NormalisationRules
             }
         }
 
-        private void InsertSystemTestCharacteristic(List<Characteristic> chars, Characteristic headType, Characteristic systemTestChar)
+        private void InsertSystemTestCharacteristic(List<Characteristic> chars, Characteristic systemType, Characteristic systemTestChar)
         {
             // A previous No is always dropped, so the new flag, Yes or No, replaces it.
             if (chars.Contains(this.SystemTestCharNo))
@@ -92,8 +92,8 @@ namespace DataHubQueryLib.NormalisationRules
                 return;
             }
 
-            // headType is found in chars, so the result is never -1 here.
-            int insertingIndex = chars.IndexOf(headType);
+            // systemType is found in chars, so the result is never -1 here.
+            int insertingIndex = chars.IndexOf(systemType);
 
             chars.Insert(insertingIndex + 1, systemTestChar);
         }

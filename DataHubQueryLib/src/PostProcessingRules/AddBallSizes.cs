@@ -17,12 +17,12 @@ namespace DataHubQueryLib.PostProcessingRules
         public void Execute(List<Characteristic> chars, string poNumber, DataHubEntities db, BallSizeQueryInterface ballSize)
         {
             List<BallSizeInfo> ballSizes = new List<BallSizeInfo>();
-            var platfomrChar = chars.Where(x => x.Name.ToUpper().Equals(CharacteristicConstants.CharacteristicsID_Platform)).FirstOrDefault();
-            if (platfomrChar != null)
+            var platformChar = chars.Where(x => x.Name.ToUpper().Equals(CharacteristicConstants.CharacteristicsID_Platform)).FirstOrDefault();
+            if (platformChar != null)
             {
                 // Any other platform, or no platform at all, leaves the list empty, and then
                 // nothing is added.
-                switch (platfomrChar.Value)
+                switch (platformChar.Value)
                 {
                     case "F3":
                     case "F4":
