@@ -24,7 +24,7 @@ namespace HeadCalibrationTool
             // already ask for the server selection window.
             Messenger.Default.Register<NotificationMessage>(this, m => this.Dispatcher.Invoke(() => this.HandleNotification(m)));
             Messenger.Default.Register<ShowWindowMessage>(this, this.HandleShowWindowMessage);
-            Messenger.Default.Register<SetFocusMesssage>(this, m => this.Dispatcher.BeginInvoke(new Action(() => this.ProductionOrderTextBox.Focus())));
+            Messenger.Default.Register<SetFocusMessage>(this, m => this.Dispatcher.BeginInvoke(new Action(() => this.ProductionOrderTextBox.Focus())));
             Messenger.Default.Register<ScrollerMessage>(this, m => this.Dispatcher.BeginInvoke(new Action(() => this.Scroller.ScrollToTop())));
 
             this.InitializeComponent();

@@ -2911,7 +2911,7 @@ namespace V5.HeadCalibrationTool.ViewModels
             }
 
             // Focus is requested on every path, errors included.
-            Messenger.Default.Send(new SetFocusMesssage());
+            Messenger.Default.Send(new SetFocusMessage());
         }
 
         /// <summary>
@@ -4047,7 +4047,7 @@ namespace V5.HeadCalibrationTool.ViewModels
 
                             this.ProductionOrderNumber = null;
 
-                            Messenger.Default.Send(new SetFocusMesssage());
+                            Messenger.Default.Send(new SetFocusMessage());
                         }
                     }
                     else

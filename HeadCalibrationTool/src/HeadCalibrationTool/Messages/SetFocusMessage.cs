@@ -3,7 +3,7 @@ namespace HeadCalibrationTool.Messages
     /// <summary>
     /// Puts the focus back on the production order number box.
     /// </summary>
-    public class SetFocusMesssage
+    public class SetFocusMessage
     {
     }
 }
