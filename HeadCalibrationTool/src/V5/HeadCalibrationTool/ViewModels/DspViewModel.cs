@@ -68,17 +68,17 @@ namespace V5.HeadCalibrationTool.ViewModels
         /// <summary>
         /// Auto Detect Visibility
         /// </summary>
-        private Visibility _autoDetectVisibiliy;
+        private Visibility _autoDetectVisibility;
 
         /// <summary>
         /// Dsf Visibility
         /// </summary>
-        private Visibility _dsfPanelVisibiliy;
+        private Visibility _dsfPanelVisibility;
 
         /// <summary>
         /// Sf Visibility
         /// </summary>
-        private Visibility _sfPanelVisibiliy;
+        private Visibility _sfPanelVisibility;
 
         /// <summary>
         /// Dsf Transmitter Enable visibility
@@ -575,53 +575,53 @@ namespace V5.HeadCalibrationTool.ViewModels
         }
 
         /// <summary>
-        /// Gets or sets AutoDetectVisibiliy.
+        /// Gets or sets AutoDetectVisibility.
         /// </summary>
-        public Visibility AutoDetectVisibiliy
+        public Visibility AutoDetectVisibility
         {
             get
             {
-                return this._autoDetectVisibiliy;
+                return this._autoDetectVisibility;
             }
 
             set
             {
-                this._autoDetectVisibiliy = value;
-                this.RaisePropertyChanged("AutoDetectVisibiliy");
+                this._autoDetectVisibility = value;
+                this.RaisePropertyChanged("AutoDetectVisibility");
             }
         }
 
         /// <summary>
-        /// Gets or sets DsfPanelVisibiliy.
+        /// Gets or sets DsfPanelVisibility.
         /// </summary>
-        public Visibility DsfPanelVisibiliy
+        public Visibility DsfPanelVisibility
         {
             get
             {
-                return this._dsfPanelVisibiliy;
+                return this._dsfPanelVisibility;
             }
 
             set
             {
-                this._dsfPanelVisibiliy = value;
-                this.RaisePropertyChanged("DsfPanelVisibiliy");
+                this._dsfPanelVisibility = value;
+                this.RaisePropertyChanged("DsfPanelVisibility");
             }
         }
 
         /// <summary>
-        /// Gets or sets SfPanelVisibiliy.
+        /// Gets or sets SfPanelVisibility.
         /// </summary>
-        public Visibility SfPanelVisibiliy
+        public Visibility SfPanelVisibility
         {
             get
             {
-                return this._sfPanelVisibiliy;
+                return this._sfPanelVisibility;
             }
 
             set
             {
-                this._sfPanelVisibiliy = value;
-                this.RaisePropertyChanged("SfPanelVisibiliy");
+                this._sfPanelVisibility = value;
+                this.RaisePropertyChanged("SfPanelVisibility");
             }
         }
 
@@ -849,17 +849,17 @@ namespace V5.HeadCalibrationTool.ViewModels
         }
 
         /// <summary>
-        /// Gets or sets availiable channels. (Used in parameter write and refphase etc)
+        /// Gets or sets available channels. (Used in parameter write and refphase etc)
         /// </summary>
-        private int AvailiableChannels { get; set; }
+        private int AvailableChannels { get; set; }
 
         /// <summary>
-        /// Gets or sets a value indicating whether channel 1 is availiable. (Used in parameter write and refphase etc)
+        /// Gets or sets a value indicating whether channel 1 is available. (Used in parameter write and refphase etc)
         /// </summary>
         private bool Channel1Available { get; set; }
 
         /// <summary>
-        /// Gets or sets a value indicating whether channel 2 is availiable. (Used in parameter write and refphase etc)
+        /// Gets or sets a value indicating whether channel 2 is available. (Used in parameter write and refphase etc)
         /// </summary>
         private bool Channel2Available { get; set; }
 
@@ -917,7 +917,7 @@ namespace V5.HeadCalibrationTool.ViewModels
                 this._dspUsbWrapper.WriteLine("Mode not valid!");
             }
 
-            // if number of channels availiable cant be ascertained, fault back to 1
+            // if number of channels available cant be ascertained, fault back to 1
             if (channelCount == 0)
             {
                 // With no valid mode, or a mode with no active channel, the head is treated as
@@ -929,7 +929,7 @@ namespace V5.HeadCalibrationTool.ViewModels
             }
 
             this.UpdateChannelVisibility(channelCount);
-            AvailiableChannels = channelCount;
+            AvailableChannels = channelCount;
 
             return channelCount;
         }
@@ -2703,9 +2703,9 @@ namespace V5.HeadCalibrationTool.ViewModels
                 // server selection
                 this.ShowSelectServerWindowCommand = new RelayCommand<Window>(s => ShowServerSelectionView(s), true);
 
-                this.SfPanelVisibiliy = Visibility.Hidden;
-                this.DsfPanelVisibiliy = Visibility.Hidden;
-                this.AutoDetectVisibiliy = Visibility.Visible;
+                this.SfPanelVisibility = Visibility.Hidden;
+                this.DsfPanelVisibility = Visibility.Hidden;
+                this.AutoDetectVisibility = Visibility.Visible;
                 // Both flags start false, so writes stay off until the worker has connected and
                 // read the board.
                 this._isConnected = false;
@@ -3983,7 +3983,7 @@ namespace V5.HeadCalibrationTool.ViewModels
                         // clear any previous messages
                         this.ConnectionErrorReason = string.Empty;
                         this.ConnectionErrorMessage = string.Empty;
-                        this.AutoDetectVisibiliy = Visibility.Collapsed;
+                        this.AutoDetectVisibility = Visibility.Collapsed;
 
                         // This block runs while _canWriteParameter is still false, i.e. on the
                         // first pass after a connect, so the values read here are not written back
@@ -4022,8 +4022,8 @@ namespace V5.HeadCalibrationTool.ViewModels
                                         this.DsfTransmitterEnableVisible = transmitterEnable ? Visibility.Visible : Visibility.Collapsed;
                                         this.DsfTransmitterCurrentVisible = transmitterCurrent ? Visibility.Visible : Visibility.Collapsed;
 
-                                        this.DsfPanelVisibiliy = Visibility.Visible;
-                                        this.SfPanelVisibiliy = Visibility.Hidden;
+                                        this.DsfPanelVisibility = Visibility.Visible;
+                                        this.SfPanelVisibility = Visibility.Hidden;
                                         break;
 
                                     default: // SF
@@ -4033,8 +4033,8 @@ namespace V5.HeadCalibrationTool.ViewModels
                                         this.HeadFrequenciesSF = this.GetHeadFrequencies();
                                         this.GetAvailableChannels();
 
-                                        this.SfPanelVisibiliy = Visibility.Visible;
-                                        this.DsfPanelVisibiliy = Visibility.Hidden;
+                                        this.SfPanelVisibility = Visibility.Visible;
+                                        this.DsfPanelVisibility = Visibility.Hidden;
                                         break;
                                 }
 
@@ -4335,17 +4335,17 @@ namespace V5.HeadCalibrationTool.ViewModels
         /// </summary>
         private void DisconnectComms()
         {
-            this.SfPanelVisibiliy = Visibility.Hidden;
-            this.DsfPanelVisibiliy = Visibility.Hidden;
+            this.SfPanelVisibility = Visibility.Hidden;
+            this.DsfPanelVisibility = Visibility.Hidden;
 
             // A collapsed auto-detect panel means the parameter panels were showing; only then is
             // the view scrolled back to the top.
-            if (this.AutoDetectVisibiliy == Visibility.Collapsed)
+            if (this.AutoDetectVisibility == Visibility.Collapsed)
             {
                 Messenger.Default.Send(new ScrollerMessage(ScrollerMessage.ScrollerEventType.ScrollToTop));
             }
 
-            this.AutoDetectVisibiliy = Visibility.Visible;
+            this.AutoDetectVisibility = Visibility.Visible;
             this._canWriteParameter = false;
 
             try
