@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using GalaSoft.MvvmLight;
 using HeadCalibrationTool.Data;
+using HeadCalibrationTool.Messages;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using HeadCalibrationTool.Properties;
@@ -90,7 +91,7 @@ namespace HeadCalibrationTool.ViewModels
             {
                 switch (message.Notification)
                 {
-                    case "SelectServerWindowShowMessage":
+                    case MessageIds.SelectServerWindowShowMessage:
                         System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => {
                             BindData();
                         }));
@@ -120,7 +121,7 @@ namespace HeadCalibrationTool.ViewModels
         {
             // Whoever handles this message closes the window. Cancel reaches here without touching
             // settings.
-            Messenger.Default.Send(new NotificationMessage("SelectServerWindowExitMessage"));
+            Messenger.Default.Send(new NotificationMessage(MessageIds.SelectServerWindowExitMessage));
         }
 
         /// <summary>
