@@ -906,7 +906,7 @@ namespace V5.HeadCalibrationTool.ViewModels
 
             if (this.CurrentFrequencyMode != null)
             {
-                var mode = (uint)(this.CurrentFrequencyMode ?? 0);
+                var mode = this.CurrentFrequencyMode ?? 0;
                 // Channel indexes here are 0-based: 0 is channel 1 and 1 is channel 2.
                 this.Channel1Available = this._dspUsbWrapper.IsModeChannelActive(mode, 0);
                 this.Channel2Available = this._dspUsbWrapper.IsModeChannelActive(mode, 1);
@@ -2731,7 +2731,7 @@ namespace V5.HeadCalibrationTool.ViewModels
             // message.
             Application.Current.Dispatcher.Invoke(new ThreadStart(() =>
             {
-                Messenger.Default.Send(new NotificationMessage(this, null, "SelectServerWindowShowMessage"));
+                Messenger.Default.Send(new NotificationMessage(this, null, MessageIds.SelectServerWindowShowMessage));
             }));
         }
 
