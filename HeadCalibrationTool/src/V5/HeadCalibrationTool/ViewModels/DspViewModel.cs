@@ -4117,8 +4117,8 @@ namespace V5.HeadCalibrationTool.ViewModels
                 this.DigitalBalanceLoop = null;
             }
 
-            var getVal = new EnumParameter(this._dspUsbWrapper, "Digital Balance Loop / Mode");
-            var valueList = getVal.GetValuetoTextList();
+            var enumParameter = new EnumParameter(this._dspUsbWrapper, "Digital Balance Loop / Mode");
+            var valueList = enumParameter.GetValuetoTextList();
             // Only the "Enabled" and "Disabled" entries are offered.
             var filteredValueList = valueList.Where(x => x.Value == "Enabled" || x.Value == "Disabled");
             var dictionary = filteredValueList.ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
@@ -4137,8 +4137,8 @@ namespace V5.HeadCalibrationTool.ViewModels
                 this.TransmitterEnable = null;
             }
 
-            var getList = new EnumParameter(this._dspUsbWrapper, "Mode Independent Data / DSF Transmitter Output Enable");
-            var valueList = getList.GetValuetoTextList();
+            var enumParameter = new EnumParameter(this._dspUsbWrapper, "Mode Independent Data / DSF Transmitter Output Enable");
+            var valueList = enumParameter.GetValuetoTextList();
             this.TransmitterEnableItems = new Dictionary<int, string>(valueList);
         }
 
@@ -4154,8 +4154,8 @@ namespace V5.HeadCalibrationTool.ViewModels
                 this.HeadType = null;
             }
 
-            var getList = new EnumParameter(this._dspUsbWrapper, "Head Parameters / Head Type");
-            var valueList = getList.GetValuetoTextList();
+            var enumParameter = new EnumParameter(this._dspUsbWrapper, "Head Parameters / Head Type");
+            var valueList = enumParameter.GetValuetoTextList();
             this.HeadTypeItems = new Dictionary<int, string>(valueList);
         }
 
@@ -4413,18 +4413,18 @@ namespace V5.HeadCalibrationTool.ViewModels
                 this.UsableModes = usableModes;
 
                 uint index = 0;
-                string enumName, enumValue;
+                string enumName, enumText;
                 int enumInt;
 
                 // The "Mode" enum is walked by index until the call returns false. A mode is kept
                 // when bit enumInt of Usable Modes is set, e.g. 10 (binary 1010) keeps the modes
                 // with values 1 and 3. An int shift uses only the low five bits of enumInt, so
                 // values must stay within 0 to 31. Dictionary.Add throws on a repeated value.
-                while (this._dspUsbWrapper.GetEEParameterEnumData("Mode", index, out enumName, out enumValue, out enumInt))
+                while (this._dspUsbWrapper.GetEEParameterEnumData("Mode", index, out enumName, out enumText, out enumInt))
                 {
                     if (((int)usableModes & (1 << enumInt)) != 0)
                     {
-                        modes.Add((uint)enumInt, enumValue);
+                        modes.Add((uint)enumInt, enumText);
                     }
 
                     index++;
@@ -4691,21 +4691,21 @@ namespace V5.HeadCalibrationTool.ViewModels
         /// <returns>Dictionary.</returns>
         private Dictionary<uint, string> GetHeadFrequencies()
         {
-            var makeDict = new Dictionary<uint, string>();
+            var headFrequencies = new Dictionary<uint, string>();
 
             uint index = 0;
-            string enumName, enumValue;
+            string enumName, enumText;
             int enumInt;
 
             // Keys are the enum values and values the display text. Add throws if the board lists
             // a value twice.
-            while (this._dspUsbWrapper.GetEEParameterEnumData("Head Parameters / Tuned Head Frequencies", index, out enumName, out enumValue, out enumInt))
+            while (this._dspUsbWrapper.GetEEParameterEnumData("Head Parameters / Tuned Head Frequencies", index, out enumName, out enumText, out enumInt))
             {
-                makeDict.Add((uint)enumInt, enumValue);
+                headFrequencies.Add((uint)enumInt, enumText);
                 index++;
             }
 
-            return makeDict;
+            return headFrequencies;
         }
 
         /// <summary>
