@@ -1202,7 +1202,6 @@ namespace V5.HeadCalibrationTool.ViewModels
                             Monitor.TryEnter(this.connectDspLock, timeout, ref lockTaken);
                             if (lockTaken)
                             {
-                                bool valueRead = false;
                                 uint currentMode;
                                 uint val;
 
@@ -1210,16 +1209,12 @@ namespace V5.HeadCalibrationTool.ViewModels
                                 // message. The same holds for the other per-mode setters below.
                                 if (uint.TryParse(this._selfCheckControlGain, out val))
                                 {
-                                    valueRead = false;
                                     // The write is tried only if the current mode can be read.
                                     // Self check gain is one of the hashed settings, so changing
                                     // it makes the next calibration report a checksum mismatch.
                                     if (this._dspUsbWrapper.EEParameterRead("Product Data", "Mode", out currentMode))
                                     {
-                                        if (this._dspUsbWrapper.EEParameterWrite("Self Check Control / Gain[<mode>]", val))
-                                        {
-                                            valueRead = true;
-                                        }
+                                        this._dspUsbWrapper.EEParameterWrite("Self Check Control / Gain[<mode>]", val);
                                     }
                                 }
                             }
@@ -1547,13 +1542,12 @@ namespace V5.HeadCalibrationTool.ViewModels
                             Monitor.TryEnter(this.connectDspLock, timeout, ref lockTaken);
                             if (lockTaken)
                             {
-                                bool valueRead = false;
                                 uint val;
                                 // DSF current control is a hashed setting. Changing it makes the
                                 // next calibration report a checksum mismatch.
                                 if (uint.TryParse(this._currentControl, out val))
                                 {
-                                    valueRead = this._dspUsbWrapper.EEParameterWrite("DSF Current Control / Control[<mode>]", val);
+                                    this._dspUsbWrapper.EEParameterWrite("DSF Current Control / Control[<mode>]", val);
                                 }
                             }
                         }
@@ -1600,21 +1594,16 @@ namespace V5.HeadCalibrationTool.ViewModels
                             Monitor.TryEnter(this.connectDspLock, timeout, ref lockTaken);
                             if (lockTaken)
                             {
-                                bool valueRead = false;
                                 uint currentMode;
                                 uint val;
 
                                 if (uint.TryParse(this._powerDriveControl, out val))
                                 {
-                                    valueRead = false;
                                     // Power drive gain is a hashed setting. Changing it makes the
                                     // next calibration report a checksum mismatch.
                                     if (this._dspUsbWrapper.EEParameterRead("Product Data", "Mode", out currentMode))
                                     {
-                                        if (this._dspUsbWrapper.EEParameterWrite("Power Drive Control / Gain[<mode>]", val))
-                                        {
-                                            valueRead = true;
-                                        }
+                                        this._dspUsbWrapper.EEParameterWrite("Power Drive Control / Gain[<mode>]", val);
                                     }
                                 }
                             }
@@ -1848,7 +1837,6 @@ namespace V5.HeadCalibrationTool.ViewModels
                             Monitor.TryEnter(this.connectDspLock, timeout, ref lockTaken);
                             if (lockTaken)
                             {
-                                bool valueRead = false;
                                 uint currentMode;
                                 uint val;
 
@@ -1856,13 +1844,9 @@ namespace V5.HeadCalibrationTool.ViewModels
                                 // part of the settings hash.
                                 if (uint.TryParse(this._rcLoopC1, out val))
                                 {
-                                    valueRead = false;
                                     if (this._dspUsbWrapper.EEParameterRead("Product Data", "Mode", out currentMode))
                                     {
-                                        if (this._dspUsbWrapper.EEParameterWrite("RCLoopC1 / Enabled[<mode>]", val))
-                                        {
-                                            valueRead = true;
-                                        }
+                                        this._dspUsbWrapper.EEParameterWrite("RCLoopC1 / Enabled[<mode>]", val);
                                     }
                                 }
                             }
@@ -1910,19 +1894,14 @@ namespace V5.HeadCalibrationTool.ViewModels
                             Monitor.TryEnter(this.connectDspLock, timeout, ref lockTaken);
                             if (lockTaken)
                             {
-                                bool valueRead = false;
                                 uint currentMode;
                                 uint val;
 
                                 if (uint.TryParse(this._rcLoopC2, out val))
                                 {
-                                    valueRead = false;
                                     if (this._dspUsbWrapper.EEParameterRead("Product Data", "Mode", out currentMode))
                                     {
-                                        if (this._dspUsbWrapper.EEParameterWrite("RCLoopC2 / Enabled[<mode>]", val))
-                                        {
-                                            valueRead = true;
-                                        }
+                                        this._dspUsbWrapper.EEParameterWrite("RCLoopC2 / Enabled[<mode>]", val);
                                     }
                                 }
                             }
@@ -1970,19 +1949,14 @@ namespace V5.HeadCalibrationTool.ViewModels
                             Monitor.TryEnter(this.connectDspLock, timeout, ref lockTaken);
                             if (lockTaken)
                             {
-                                bool valueRead = false;
                                 uint currentMode;
                                 uint val;
 
                                 if (uint.TryParse(this._rcLoopR1, out val))
                                 {
-                                    valueRead = false;
                                     if (this._dspUsbWrapper.EEParameterRead("Product Data", "Mode", out currentMode))
                                     {
-                                        if (this._dspUsbWrapper.EEParameterWrite("RCLoopR1 / Enabled[<mode>]", val))
-                                        {
-                                            valueRead = true;
-                                        }
+                                        this._dspUsbWrapper.EEParameterWrite("RCLoopR1 / Enabled[<mode>]", val);
                                     }
                                 }
                             }
@@ -2030,19 +2004,14 @@ namespace V5.HeadCalibrationTool.ViewModels
                             Monitor.TryEnter(this.connectDspLock, timeout, ref lockTaken);
                             if (lockTaken)
                             {
-                                bool valueRead = false;
                                 uint currentMode;
                                 uint val;
 
                                 if (uint.TryParse(this._rcLoopR2, out val))
                                 {
-                                    valueRead = false;
                                     if (this._dspUsbWrapper.EEParameterRead("Product Data", "Mode", out currentMode))
                                     {
-                                        if (this._dspUsbWrapper.EEParameterWrite("RCLoopR2 / Enabled[<mode>]", val))
-                                        {
-                                            valueRead = true;
-                                        }
+                                        this._dspUsbWrapper.EEParameterWrite("RCLoopR2 / Enabled[<mode>]", val);
                                     }
                                 }
                             }
