@@ -91,7 +91,7 @@ namespace V5.HeadCalibrationTool.ViewModels
         private Visibility _dsfTransmitterCurrentVisible;
 
         /// <summary>
-        /// HeadFrequencies_9
+        /// HeadFrequencies_SF
         /// </summary>
         private uint? _headFrequencies_SF;
 
@@ -303,7 +303,7 @@ namespace V5.HeadCalibrationTool.ViewModels
         /// <summary>
         /// Reference Phase Diff C1.
         /// </summary>
-        private string _referencePhaseDiffC1;
+        private string _referencePhaseDifferenceC1;
 
         /// <summary>
         /// Reference Phase Difference C2.
@@ -660,7 +660,7 @@ namespace V5.HeadCalibrationTool.ViewModels
         }
 
         /// <summary>
-        /// Gets or sets HeadFrequencies_9.
+        /// Gets or sets HeadFrequencies_SF.
         /// </summary>
         public uint? HeadFrequencies_SF
         {
@@ -2037,12 +2037,12 @@ namespace V5.HeadCalibrationTool.ViewModels
         {
             get
             {
-                return this._referencePhaseDiffC1;
+                return this._referencePhaseDifferenceC1;
             }
 
             set
             {
-                this._referencePhaseDiffC1 = value;
+                this._referencePhaseDifferenceC1 = value;
                 this.RaisePropertyChanged("ReferencePhaseDifferenceC1");
             }
         }
