@@ -49,13 +49,13 @@ namespace HeadDimensionsLib
             int shortSide = Math.Min(Width, Height);
 
             // The 237 floor applies up to a short side of 224, so 300 gives (250 + 300) / 2 = 275.
-            return Convert.ToSingle(Math.Max(237f, (250f + shortSide) / 2));
+            return Math.Max(237f, (250f + shortSide) / 2);
         }
 
         public static float GetZDimension(int Width, int Height, Material material)
         {
             // 足オフセット幅でnマイラーを加味する
-            return Convert.ToSingle(Head_R.GetFeetOffsetWidth(Width, Height) + (2 * (float)material) + 32);
+            return Head_R.GetFeetOffsetWidth(Width, Height) + (2 * (float)material) + 32;
         }
     }
 }

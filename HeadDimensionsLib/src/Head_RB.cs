@@ -66,7 +66,7 @@ namespace HeadDimensionsLib
         public static float GetZDimension(int Width, int Height, Material material)
         {
             // 足オフセット幅にnマイラーを加味する
-            return Convert.ToSingle(Head_RB.GetFeetOffsetWidth(Width, Height) + (2 * (int)material) + 32);
+            return Head_RB.GetFeetOffsetWidth(Width, Height) + (2 * (int)material) + 32;
         }
 
         #endregion

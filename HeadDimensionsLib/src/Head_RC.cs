@@ -25,12 +25,12 @@ namespace HeadDimensionsLib
             }
             else if (shortSide >= 150 && shortSide < 200)
             {
-                retVal = Convert.ToSingle(0.3f * shortSide + 100);
+                retVal = 0.3f * shortSide + 100;
             }
             else if (shortSide >= 200 && shortSide < 250)
             {
                 // This band falls as the side grows, so 200 gives 90 and 249 gives 80.2.
-                retVal = Convert.ToSingle(-0.2f * shortSide + 130);
+                retVal = -0.2f * shortSide + 130;
             }
             else
             {
@@ -70,7 +70,7 @@ namespace HeadDimensionsLib
             }
             else
             {
-                retVal = Convert.ToSingle(0.6f * shortSide + 100);
+                retVal = 0.6f * shortSide + 100;
             }
             return retVal;
         }
