@@ -25,11 +25,11 @@ namespace V5.Common.Helpers
                 return defaultResult;
             }
 
-            var serialNumHalves = serialNumber.ToCharArray();
+            var serialNumberChars = serialNumber.ToCharArray();
 
-            if(serialNumHalves != null)
+            if(serialNumberChars != null)
             {
-                if(serialNumHalves.Length < 10)
+                if(serialNumberChars.Length < 10)
                 {
                     defaultResult = Enumerable.Repeat(false, 10).ToList();
                     return defaultResult;
@@ -37,22 +37,22 @@ namespace V5.Common.Helpers
 
                 // Case-insensitive, so the first character may be A-K or a-k.
                 Regex r = new Regex(@"[a-k]+", RegexOptions.IgnoreCase);
-                if (!r.Match(serialNumHalves[0].ToString()).Success)
+                if (!r.Match(serialNumberChars[0].ToString()).Success)
                 {
                     defaultResult[0] = false;
                     return defaultResult;
                 }
 
                 Regex helperIsNumbers = new Regex(@"[0-9]");
-                if (!helperIsNumbers.Match(serialNumHalves[1].ToString()).Success)
+                if (!helperIsNumbers.Match(serialNumberChars[1].ToString()).Success)
                 {
                     defaultResult[1] = false;
                     return defaultResult;
                 }
 
                 Regex rxCapital = new Regex("[A-Z]");
-                var isWeekCharacter1Alpha = rxCapital.Match(serialNumHalves[2].ToString()).Success;
-                var isWeekCharacter2Alpha = rxCapital.Match(serialNumHalves[3].ToString()).Success;
+                var isWeekCharacter1Alpha = rxCapital.Match(serialNumberChars[2].ToString()).Success;
+                var isWeekCharacter2Alpha = rxCapital.Match(serialNumberChars[3].ToString()).Success;
                 // A capital letter in either week position flags only position 2, not position 3.
                 if (isWeekCharacter1Alpha || isWeekCharacter2Alpha)
                 {
@@ -62,7 +62,7 @@ namespace V5.Common.Helpers
 
                 if (!isWeekCharacter1Alpha || !isWeekCharacter2Alpha)
                 {
-                    if (int.TryParse(serialNumHalves[2].ToString() + serialNumHalves[3].ToString(), NumberStyles.None, CultureInfo.InvariantCulture, out int week))
+                    if (int.TryParse(serialNumberChars[2].ToString() + serialNumberChars[3].ToString(), NumberStyles.None, CultureInfo.InvariantCulture, out int week))
                     {
                         // Week must be 01-53, for example "07" passes and "54" or "00" fails both
                         // week positions.
