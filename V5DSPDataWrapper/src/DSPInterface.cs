@@ -827,7 +827,7 @@ namespace V5DSPDataWrapper
                 }
 
                 // Wait for board information to be collected (if it's not already complete)
-                if (result == 0)
+                if (result == InitiateCommsResult_t.Success)
                 {
                     Stopwatch stopwatch = new Stopwatch();
 
@@ -896,7 +896,7 @@ namespace V5DSPDataWrapper
         {
             byte [] enabledtaps = null;
 
-            if( InitiateComms( codebranch ) == 0 && taps != null )
+            if( InitiateComms( codebranch ) == InitiateCommsResult_t.Success && taps != null )
             {
                 enabledtaps = new byte[taps.Length];
 
